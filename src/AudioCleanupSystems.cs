@@ -1,0 +1,11 @@
+using Entitas;
+
+public sealed class AudioCleanupSystems : Feature {
+
+    /// <summary>
+    /// Groups the cleanup that removes audio entities flagged as destroyed.
+    /// </summary>
+    public AudioCleanupSystems(Contexts contexts) {
+        Add(new DestroyDestroyedAudioSystem(contexts));
+    }
+}
