@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+/// <summary>The scene builders, one method a scene: each creates objects, adds components and sets their serialized values.</summary>
+public static partial class Scenes {
+	static GameObject Make(string name, Transform parent = null, params Type[] types) {
+		var o = new GameObject(name, types);
+		o.transform.parent = parent;
+		return o;
+	}
+
+	static T Make<T>(string name, Transform parent = null) where T : Component => Make(name, parent, typeof(T)).GetComponent<T>();
+}
