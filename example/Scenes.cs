@@ -10,4 +10,11 @@ public static partial class Scenes {
 	}
 
 	static T Make<T>(string name, Transform parent = null) where T : Component => Make(name, parent, typeof(T)).GetComponent<T>();
+
+	/// <summary>The Bootstrap scene's bootstrap object, inactive until the splash activates it; the managers stand on it.</summary>
+	static GameObject BootstrapObject() {
+		var o = Make("BootstrapObject");
+		o.SetActive(false);
+		return o;
+	}
 }
