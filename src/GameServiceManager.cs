@@ -154,6 +154,10 @@ public class GameServiceManager : SingletonMonoBehaviour<GameServiceManager>
 
 	void DoShowAchievementsUI()
 	{
+		cachedTimeScale = Time.timeScale;
+		Time.timeScale = 0;
+		Contexts.sharedInstance.input.CreateInputStateCommand(InputStateCommand.Push, InputState.None);
+		GameKitManager.Instance.ShowAchievementsView(OnAchievementViewDismissed);
 	}
 
 	void OnAchievementViewDismissed()

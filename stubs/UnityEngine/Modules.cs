@@ -1,4 +1,4 @@
-// Stand-in for Unity's modules: time, input, screen, application, debug, camera, canvas, IMGUI, audio, physics 2D, resources.
+// Stand-in for Unity's modules: time, input, screen, application, debug, camera, canvas, IMGUI, audio, physics 2D, resources, social.
 using System;
 using System.Collections;
 using System.IO;
@@ -148,3 +148,29 @@ namespace UnityEngine {
 		}
 	}
 }
+
+namespace UnityEngine.SocialPlatforms {
+	public interface ILocalUser { string id { get; } string userName { get; } void Authenticate(Action<bool> callback); }
+}
+
+namespace UnityEngine {
+	public static class Social {
+		public static SocialPlatforms.ILocalUser localUser => Player.Get;
+		public static void ReportProgress(string id, double progress, Action<bool> callback) => Player.Get.Later(() => true, () => callback(Player.Get.id != null));
+	}
+
+	/// <summary>The machine's user; runs callbacks on later frames.</summary>
+	class Player : MonoBehaviour, SocialPlatforms.ILocalUser {
+		static Player get;
+		internal static Player Get { get { if (!get) DontDestroyOnLoad(get = new GameObject("[LocalPlayer]").AddComponent<Player>()); return get; } }
+		System.Collections.Generic.List<(int at, Func<bool> when, Action then)> calls = new();
+		public string id { get; private set; }
+		public string userName => id;
+		public void Authenticate(Action<bool> callback) { id = Environment.UserName; callback(true); }
+		internal void Later(Func<bool> when, Action then) => calls.Add((Time.frameCount, when, then));
+		void Update() { foreach (var c in calls.ToArray()) if (Time.frameCount > c.at && c.when()) { calls.Remove(c); c.then(); } }
+	}
+}
+
+namespace UnityEngine.Apple.ReplayKit { class ReplayKit { } }
+namespace UnityEngine.Networking { class UnityWebRequest { } }
