@@ -15,6 +15,7 @@ public static partial class Scenes {
 	static GameObject BootstrapObject() {
 		var o = Make("BootstrapObject");
 		o.SetActive(false);
+		o.AddComponent<RazerChromaManager>();
 		return o;
 	}
 }

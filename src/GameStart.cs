@@ -58,6 +58,7 @@ public class GameSystems : Feature {
 		}));
 		Add(new CommandSystem<AudioEntity, SFXComponent>(contexts.audio, c => audio.PlayOneShot(c.value.clip)));
 		Add(new CommandSystem<AudioEntity, BGMComponent>(contexts.audio, c => { audio.clip = c.value.clip; audio.loop = true; audio.Play(); }));
+		Add(new RazerChromaSystems(contexts));
 	}
 }
 
