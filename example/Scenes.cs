@@ -16,6 +16,7 @@ public static partial class Scenes {
 		var o = Make("BootstrapObject");
 		o.SetActive(false);
 		o.AddComponent<GameServiceManager>();
+		o.AddComponent<RazerChromaManager>();
 		return o;
 	}
 }
