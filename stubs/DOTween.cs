@@ -8,7 +8,7 @@ using UnityEngine.UI;
 namespace DG.Tweening {
 	public delegate void TweenCallback();
 	public delegate float EaseFunction(float time, float duration, float overshootOrAmplitude, float period);
-	public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad }
+	public enum Ease { Unset, Linear, OutSine, OutQuad }
 
 	public class Tween {
 		internal object target;
@@ -87,10 +87,7 @@ namespace DG.Tweening {
 
 		internal static EaseFunction EaseOf(Ease ease) => ease switch {
 			Ease.Linear => (t, d, o, p) => t / d,
-			Ease.InSine => (t, d, o, p) => 1 - MathF.Cos(t / d * MathF.PI / 2),
 			Ease.OutSine => (t, d, o, p) => MathF.Sin(t / d * MathF.PI / 2),
-			Ease.InOutSine => (t, d, o, p) => -0.5f * (MathF.Cos(MathF.PI * t / d) - 1),
-			Ease.InQuad => (t, d, o, p) => (t /= d) * t,
 			_ => (t, d, o, p) => -(t /= d) * (t - 2),
 		};
 	}

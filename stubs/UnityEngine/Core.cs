@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's core: objects, components, lifecycle, scenes and the player loop.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -17,7 +16,6 @@ namespace UnityEngine {
 		public static bool operator ==(Object a, Object b) => a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public static implicit operator bool(Object o) => o != null;
-		public override string ToString() => $"{name} ({GetType().Name})";
 	}
 
 	public sealed class GameObject : Object {
@@ -128,22 +126,18 @@ namespace UnityEngine {
 		public static T CreateInstance<T>() where T : ScriptableObject, new() => new T { name = typeof(T).Name };
 	}
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal readonly List<Transform> children = new();
 		Transform up;
 		public Transform parent { get => up; set => SetParent(value); }
 		public void SetParent(Transform p) { up?.children.Remove(this); up = p; p?.children.Add(this); }
 		public Transform root => up == null ? this : up.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
-		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		public Vector3 localPosition { get; set; }
 		public Vector3 localEulerAngles { get; set; }
 		public Vector3 localScale { get; set; } = Vector3.one;
 		public Vector3 position { get => up == null ? localPosition : up.position + localPosition; set => localPosition = up == null ? value : value - up.position; }
-		public Vector3 eulerAngles { get => up == null ? localEulerAngles : up.eulerAngles + localEulerAngles; set => localEulerAngles = up == null ? value : value - up.eulerAngles; }
-		public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-		public Quaternion localRotation { get => Quaternion.Euler(localEulerAngles); set => localEulerAngles = value.eulerAngles; }
+		public Vector3 eulerAngles => up == null ? localEulerAngles : up.eulerAngles + localEulerAngles;
+		public Quaternion rotation => Quaternion.Euler(eulerAngles);
 	}
 
 	public class RectTransform : Transform { }
