@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public static partial class Scenes {
-	/// <summary>An inventory sub-view, hidden: its canvas off and its group transparent.</summary>
 	static void SubView() {
 		var view = Make("SubView", null, typeof(Canvas), typeof(GraphicRaycaster), typeof(CanvasGroup), typeof(InventorySubViewController));
 		view.GetComponent<Canvas>().enabled = false;
@@ -12,10 +11,8 @@ public static partial class Scenes {
 			.Set("graphicRaycaster", view.GetComponent<GraphicRaycaster>()).Set("canvasGroup", view.GetComponent<CanvasGroup>());
 	}
 
-	/// <summary>A cutscene's animation event handler.</summary>
 	static void Cutscene() => Make<CutsceneAnimationEventHandler>("Cutscene");
 
-	/// <summary>Two quest FSMs (Idle, Active, Done), one under FSMTester and one under PlayMakerFSMTest.</summary>
 	static void FSMTest() {
 		foreach (var (fsmName, tester) in new[] { ("QuestFSM", typeof(FSMTester)), ("DemoFSM", typeof(PlayMakerFSMTest)) }) {
 			var fsm = Make<PlayMakerFSM>(fsmName);
@@ -24,7 +21,6 @@ public static partial class Scenes {
 		}
 	}
 
-	/// <summary>A trigger that logs its callbacks and another collider to enter it.</summary>
 	static void TriggerExperiment() {
 		Make("Experiment", null, typeof(Collider2D), typeof(TriggerExperiment));
 		Make<Collider2D>("Other");

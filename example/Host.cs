@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
-/// <summary>Does the engine's part: starts the game, builds each scene as its scene file would and plays it.</summary>
 public static class Host {
 	static Host() => SceneManager.sceneLoaded += (scene, mode) => typeof(Scenes).GetMethod(scene.name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(null, null);
 
@@ -24,7 +23,6 @@ public static class Host {
 		return 0;
 	}
 
-	/// <summary>A RuntimePlatform name, or the game's Platform name of one.</summary>
 	static RuntimePlatform ParsePlatform(string name) {
 		if (Enum.TryParse(name, true, out RuntimePlatform platform)) return platform;
 		foreach (var p in Enum.GetValues<RuntimePlatform>()) {
@@ -34,7 +32,6 @@ public static class Host {
 		throw new ArgumentException($"unknown platform {name}");
 	}
 
-	/// <summary>Starts afresh: no objects, the game's start, then the first scene and its first frame.</summary>
 	public static void Boot(string scene) {
 		Engine.Reset();
 		foreach (var m in typeof(Contexts).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
@@ -79,7 +76,6 @@ public static class Host {
 
 	static readonly string[] shown = { "alpha", "color", "text", "fieldOfView", "url", "isPlaying", "cell" };
 
-	/// <summary>What the screen would show of the object.</summary>
 	public static string Look(GameObject o) {
 		var t = o.transform;
 		var s = $"{o.name} {(o.activeInHierarchy ? "active" : "inactive")} position {t.position} rotation {t.localEulerAngles} scale {t.localScale}";

@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 
 public static partial class Scenes {
-	/// <summary>The debug console and iCloudTest.</summary>
 	static void iCloudTest() {
 		var c = Make<GUIDebugConsole>("Console");
 		c.Set("output", Make<TextMeshProUGUI>("Output", c.transform)).Set("inputField", Make<TMP_InputField>("Input", c.transform));

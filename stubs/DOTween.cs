@@ -19,7 +19,6 @@ namespace DG.Tweening {
 		internal EaseFunction ease = DOTween.EaseOf(Ease.OutQuad);
 		internal TweenCallback onComplete;
 
-		/// <summary>Moves the tween to a time from its start; true once it has reached its end.</summary>
 		internal virtual bool Goto(float time) {
 			if (time < delay) return false;
 			if (!started) { started = true; onStart?.Invoke(); }
@@ -128,7 +127,6 @@ namespace DG.Tweening {
 }
 
 namespace DG.Tweening.Core {
-	/// <summary>The hidden object whose Update moves every running tween.</summary>
 	public class DOTweenComponent : MonoBehaviour {
 		void Update() => DOTween.Update();
 		void OnDestroy() => DOTween.Clear();

@@ -28,7 +28,6 @@ namespace HutongGames.PlayMaker {
 		public bool Started { get; private set; }
 		public event Action<FsmState> StateChanged;
 
-		/// <summary>What the scene gives the machine: its start state and transitions written "FROM EVENT TO".</summary>
 		public void Setup(string start, params string[] transitions) {
 			startState = start;
 			State(start);
@@ -43,7 +42,6 @@ namespace HutongGames.PlayMaker {
 		public void Start() { Started = true; SetState(startState); }
 		public void Stop() { Started = false; activeState = null; }
 
-		/// <summary>An event follows the active state's transition; with none active, the previous state's.</summary>
 		public void Event(string eventName) {
 			var from = activeState ?? previousActiveState;
 			if (from != null && from.transitions.TryGetValue(eventName, out var to)) SetState(to);

@@ -61,7 +61,6 @@ namespace UnityEngine {
 			foreach (var c in transform.children.ToArray()) if (c.gameObject.active) c.gameObject.Activate(on);
 		}
 
-		/// <summary>Calls the method on every MonoBehaviour of the object, as Unity's SendMessage does.</summary>
 		public void SendMessage(string method, object arg = null) {
 			foreach (var c in components.OfType<MonoBehaviour>().ToArray()) c.Call(method, arg == null ? new object[0] : new[] { arg });
 		}
@@ -145,7 +144,6 @@ namespace UnityEngine {
 	[AttributeUsage(AttributeTargets.Method)]
 	public class RuntimeInitializeOnLoadMethodAttribute : Attribute { }
 
-	/// <summary>The player loop and the host's handle on the engine: frames, input, scenes.</summary>
 	public static class Engine {
 		internal static readonly List<GameObject> objects = new();
 		internal static bool loading;
@@ -162,7 +160,6 @@ namespace UnityEngine {
 		public static void Click(int mouseButton = 0) => mouse.Add(mouseButton);
 		public static void PressButton(string label) => button = label;
 
-		/// <summary>Destroys every object, kept ones too, and sets time back to its start.</summary>
 		public static void Reset() {
 			foreach (var o in Objects) o.Kill();
 			Time.timeScale = 1; Time.time = Time.unscaledTime = 0; Time.frameCount = 0;
@@ -206,7 +203,6 @@ namespace UnityEngine.SceneManagement {
 		static Scene active;
 		public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
 		public static Scene GetActiveScene() => active;
-		/// <summary>Loads at the start of the next frame, as Unity does.</summary>
 		public static void LoadScene(string name) => Engine.pendingScene = name;
 		internal static void RaiseLoaded(string name) {
 			active = new Scene { name = name };

@@ -15,17 +15,15 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode {
-		None, Backspace, Tab, Return, Escape, Space,
+		None, Return, Escape, Space,
 		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 		UpArrow, DownArrow, RightArrow, LeftArrow,
-		JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5,
+		JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3,
 	}
 
 	public static class Input {
 		public static bool anyKeyDown => Engine.keys.Count > 0 || Engine.mouse.Count > 0;
 		public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains(key);
-		public static bool GetKey(KeyCode key) => Engine.keys.Contains(key);
 		public static bool GetMouseButtonDown(int button) => Engine.mouse.Contains(button);
 	}
 
@@ -56,8 +54,6 @@ namespace UnityEngine {
 		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
 		public static void LogWarning(object message) => Log(message);
 		public static void LogWarningFormat(string format, params object[] args) => LogFormat(format, args);
-		public static void LogError(object message) => Log(message);
-		/// <summary>A debug line in the scene view: nothing is drawn.</summary>
 		public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
 	}
 
@@ -76,7 +72,6 @@ namespace UnityEngine {
 	public class WaitForSecondsRealtime { public WaitForSecondsRealtime(float time) { } }
 
 	public class GUILayoutOption { }
-	/// <summary>IMGUI layout: nothing is drawn; a button is clicked when the host names its label.</summary>
 	public static class GUILayout {
 		public static void BeginArea(Rect screenRect) { }
 		public static void EndArea() { }
@@ -99,7 +94,6 @@ namespace UnityEngine {
 		public void Stop() => isPlaying = false;
 	}
 
-	/// <summary>Reads Resources/NAME.json beside the game's assembly into a new asset.</summary>
 	public static class Resources {
 		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static Object Load(string path, Type type) {
@@ -111,7 +105,6 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>Sets serialized fields by name, as a scene or asset file does.</summary>
 	public static class Serialized {
 		static readonly JsonSerializerOptions options = new() { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
 
@@ -126,7 +119,6 @@ namespace UnityEngine {
 			throw new MissingFieldException(type.Name, name);
 		}
 
-		/// <summary>Objects become new instances by field name; a string in an asset field names another asset.</summary>
 		internal static object Read(JsonNode node, Type type) {
 			if (node is JsonObject obj) {
 				var target = Activator.CreateInstance(type, true);
@@ -159,7 +151,6 @@ namespace UnityEngine {
 		public static void ReportProgress(string id, double progress, Action<bool> callback) => Player.Get.Later(() => true, () => callback(Player.Get.id != null));
 	}
 
-	/// <summary>The machine's user; runs callbacks on later frames.</summary>
 	class Player : MonoBehaviour, SocialPlatforms.ILocalUser {
 		static Player get;
 		internal static Player Get { get { if (!get) DontDestroyOnLoad(get = new GameObject("[LocalPlayer]").AddComponent<Player>()); return get; } }

@@ -53,7 +53,6 @@ namespace UnityEngine.UI {
 namespace UnityEngine.Video {
 	public enum VideoRenderMode { CameraFarPlane, CameraNearPlane, RenderTexture, MaterialOverride, APIOnly }
 
-	/// <summary>Plays nothing: a clip "plays" for clipLength seconds of real time.</summary>
 	public class VideoPlayer : Behaviour {
 		public delegate void EventHandler(VideoPlayer source);
 		public static float clipLength = 5;
