@@ -77,7 +77,7 @@ public static class Host {
 	static object Value(string s) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : s;
 	static GameObject Find(string name) => Engine.Find(name) ?? throw new ArgumentException($"no object {name}");
 
-	static readonly string[] shown = { "alpha", "color", "text", "fieldOfView", "url", "isPlaying" };
+	static readonly string[] shown = { "alpha", "color", "text", "font", "fieldOfView", "url", "isPlaying" };
 
 	/// <summary>What the screen would show of the object.</summary>
 	public static string Look(GameObject o) {
