@@ -1,4 +1,6 @@
 using System;
+using Gardaro.UI.Controller;
+using TMPro;
 using UnityEngine;
 
 /// <summary>The scene builders, one method a scene: each creates objects, adds components and sets their serialized values.</summary>
@@ -15,6 +17,8 @@ public static partial class Scenes {
 	static GameObject BootstrapObject() {
 		var o = Make("BootstrapObject");
 		o.SetActive(false);
+		var panel = Make("MessagePanel", o.transform, typeof(Canvas), typeof(CanvasGroup), typeof(TextMeshProUGUI), typeof(MessagePanelViewController));
+		o.AddComponent<ErrorManager>().Set("messagePanel", panel.GetComponent<MessagePanelViewController>());
 		return o;
 	}
 }
