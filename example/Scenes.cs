@@ -1,4 +1,6 @@
 using System;
+using Gardaro.UI.Controller;
+using TMPro;
 using UnityEngine;
 
 public static partial class Scenes {
@@ -15,6 +17,8 @@ public static partial class Scenes {
 		o.SetActive(false);
 		o.AddComponent<GameServiceManager>();
 		o.AddComponent<RazerChromaManager>();
+		var panel = Make("MessagePanel", o.transform, typeof(Canvas), typeof(CanvasGroup), typeof(TextMeshProUGUI), typeof(MessagePanelViewController));
+		o.AddComponent<ErrorManager>().Set("messagePanel", panel.GetComponent<MessagePanelViewController>());
 		return o;
 	}
 }
