@@ -64,8 +64,7 @@ public class AppleArcadeSplashScreen : MonoBehaviour
 	{
 		if (this.CanSkip())
 		{
-			// Every key press while skipping is allowed restarts the fade; each finished fade
-			// loads Bootstrap.
+			// The first key press while skipping is allowed starts the fade, which loads Bootstrap.
 			if (Input.anyKeyDown || ReInput.controllers.GetAnyButtonDown())
 			{
 				this.FadeToBlack();
@@ -78,6 +77,8 @@ public class AppleArcadeSplashScreen : MonoBehaviour
 		// Removes the end handler so a video ending mid-fade does not load Bootstrap before the
 		// fade does.
 		videoPlayer.loopPointReached -= VideoPlayer_LoopPointReached;
+		// Stops Update, so later presses start no second fade.
+		enabled = false;
 
 		blackImage.DOFade(1, 0.5f).SetUpdate(true).SetEase(DOTweenExtensions.CubicBezier(0, 0, 1, 1)).OnComplete(() =>
 			{

@@ -98,21 +98,21 @@ public class GameServiceManager : SingletonMonoBehaviour<GameServiceManager>
 	}
 
 	/// <summary>
-	/// On failure the report is retried at once with no limit or delay, and the callback runs on
-	/// every attempt, including failed ones.
+	/// On failure the report is retried at once, up to <paramref name="retries"/> more times, and the
+	/// callback runs once, with the last attempt's result.
 	/// </summary>
-	public void ReportProgress(string achievementGID, float progress, Action<bool> callback)
+	public void ReportProgress(string achievementGID, float progress, Action<bool> callback, int retries = 2)
 	{
 		Debug.LogFormat("[GameServiceManager]Reporting progress for {0} = {1}", achievementGID, GetAchievementID(achievementGID, PlatformEnum.CurrentPlatform));
 		Social.ReportProgress(GetAchievementID(achievementGID, PlatformEnum.CurrentPlatform), progress, result =>
 		{
-			if (callback != null)
-				callback(result);
-			if (result == false)
+			if (result == false && retries > 0)
 			{
 				Debug.Log("Trying Again");
-				ReportProgress(achievementGID, progress, callback);
+				ReportProgress(achievementGID, progress, callback, retries - 1);
 			}
+			else if (callback != null)
+				callback(result);
 		});
 	}
 

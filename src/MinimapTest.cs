@@ -90,21 +90,26 @@ public class MinimapTest : MonoBehaviour
 	void ZoomOut()
 	{
 		// ProCamera2D is disabled first so it does not fight the tweens by repositioning the
-		// camera every frame.
+		// camera every frame; it is only enabled once a zoom-in has finished.
+		bool following = ProCamera2D.Instance.enabled;
 		ProCamera2D.Instance.enabled = false;
 
 		var t = ProCamera2D.Instance.GameCamera.transform;
+		t.DOKill();
+		ProCamera2D.Instance.GameCamera.DOKill();
 		var destination = ProCamera2D.Instance.TargetsMidPoint;
 		destination.y += zoomedOutOffsetY;
 		destination.z = zoomedOutPositionZ;
 		t.DOLocalMove(destination, zoomDuration).SetEase(zoomOutEase);
 
-		// Field of view and rotation are cached before their tweens start, so ZoomIn can restore
-		// the values from before the zoom-out.
-		cachedFieldOfView = ProCamera2D.Instance.GameCamera.fieldOfView;
+		// Field of view and rotation are cached before their tweens start, unless a zoom-in is
+		// still under way, so ZoomIn can restore the values from before the zoom-out.
+		if (following)
+			cachedFieldOfView = ProCamera2D.Instance.GameCamera.fieldOfView;
 		ProCamera2D.Instance.GameCamera.DOFieldOfView(30f, zoomDuration).SetEase(zoomOutEase);
 
-		cachedRotation = t.rotation.eulerAngles;
+		if (following)
+			cachedRotation = t.rotation.eulerAngles;
 		t.DOLocalRotate(new Vector3(zoomedOutRotationX, 0f, 0f), zoomDuration).SetEase(zoomOutRotationEase);
 	}
 
@@ -113,6 +118,8 @@ public class MinimapTest : MonoBehaviour
 		// The return point is the targets' midpoint plus ProCamera2D's own Y offset, so handing
 		// control back does not snap the camera.
 		var t = ProCamera2D.Instance.GameCamera.transform;
+		t.DOKill();
+		ProCamera2D.Instance.GameCamera.DOKill();
 		var destination = ProCamera2D.Instance.TargetsMidPoint;
 		destination.y += ProCamera2D.Instance.OffsetY;
 		destination.z = zoomedInPositionZ;

@@ -58,6 +58,11 @@ public class SetLanguage : MonoBehaviour
 		UpdateFontAssets();
 	}
 
+	void OnDestroy()
+	{
+		LocalizationHelper.OnLanguageChanged -= LocalizationHelper_OnLanguageChanged;
+	}
+
 	void ApplyFallbackFontAsset(string term, TMP_FontAsset asset, List<TMP_FontAsset> fallback)
 	{
 		// The term's translation is a font name, which is then resolved to the asset for the

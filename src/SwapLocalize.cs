@@ -15,9 +15,9 @@ public class SwapLocalize : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		// Expects a Localize component; the term is read before it is destroyed.
+		// The term is read before the Localize is destroyed; without one, the text itself is the term.
 		var localize = GetComponent<Localize>();
-		var term = localize.Term;
+		var term = localize != null ? localize.Term : GetComponent<TMP_Text>().text;
 		Destroy(localize);
 		
 		var text = GetComponent<TMP_Text>();

@@ -15,14 +15,17 @@ public class GameServicesTests : Play {
 	}
 
 	[Fact]
-	public void ProgressRetriedUntilSignedIn() {
+	public void ProgressRetriedTwiceThenReported() {
+		Application.platform = RuntimePlatform.IPhonePlayer;
 		Host.Boot("Empty");
 		var (m, results) = (GameServiceManager.Instance, "");
 		m.ReportProgress("quest", 1, ok => results += ok);
-		Run("wait 0.05");
-		m.Authenticate();
 		Run("wait 0.1");
-		Assert.Equal("FalseFalseFalseTrue", results);
+		m.Authenticate();
+		m.ReportProgress("nope", 1, ok => results += ok);
+		m.ReportProgress("quest", 1, ok => results += ok);
+		Run("wait 0.1");
+		Assert.Equal("FalseTrueFalse", results);
 	}
 
 	[Fact]

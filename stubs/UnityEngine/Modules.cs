@@ -148,7 +148,7 @@ namespace UnityEngine.SocialPlatforms {
 namespace UnityEngine {
 	public static class Social {
 		public static SocialPlatforms.ILocalUser localUser => Player.Get;
-		public static void ReportProgress(string id, double progress, Action<bool> callback) => Player.Get.Later(() => true, () => callback(Player.Get.id != null));
+		public static void ReportProgress(string id, double progress, Action<bool> callback) => Player.Get.Later(() => true, () => callback(Player.Get.id != null && id != null));
 	}
 
 	class Player : MonoBehaviour, SocialPlatforms.ILocalUser {
