@@ -17,10 +17,10 @@ public class SwapLocalize : MonoBehaviour
 	{
 		// The term is read before the Localize is destroyed; without one, the text itself is the term.
 		var localize = GetComponent<Localize>();
-		var term = localize != null ? localize.Term : GetComponent<TMP_Text>().text;
+		var text = GetComponent<TMP_Text>();
+		var term = localize != null ? localize.Term : text.text;
 		Destroy(localize);
 		
-		var text = GetComponent<TMP_Text>();
 		text.Translate(term);
 	}
 }
