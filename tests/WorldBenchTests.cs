@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-public class BenchTests2 : Play {
+public class WorldBenchTests : Play {
 	[Fact]
 	public void MinimapZoomAndToggles() {
 		Host.Boot("Minimap");
