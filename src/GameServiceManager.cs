@@ -126,7 +126,7 @@ public class GameServiceManager : SingletonMonoBehaviour<GameServiceManager>
 	/// </summary>
 	public static string GetAchievementID(string globalID, Platform platform)
 	{
-		foreach (var achievementID in Gardaro.NativePlugins.NativePluginsSettings.Instance.GameServices.achievementIDs)
+		foreach (var achievementID in NativePluginsSettings.Instance.GameServices.achievementIDs)
 		{
 			if (achievementID.globalID.Equals(globalID))
 			{

@@ -78,7 +78,7 @@ public class MinimapTest : MonoBehaviour
 	void DoToggleWater()
 	{
 		if (waterMobile != null)
-			waterMobile.gameObject.SetActive(!waterMobile.gameObject.activeInHierarchy);
+			waterMobile.SetActive(!waterMobile.activeInHierarchy);
 	}
 
 	void DoToggleOverlay()

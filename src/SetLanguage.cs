@@ -29,8 +29,6 @@ public class SetLanguage : MonoBehaviour
 
 	List<string> AvailableLanguages()
 	{
-		string currentlanguage = LocalizationManager.CurrentLanguage;
-
 		if (LocalizationManager.Sources.Count == 0)
 		{
 			LocalizationManager.UpdateSources();

@@ -23,7 +23,6 @@ namespace UnityEngine {
 		internal bool persistent;
 		bool active = true;
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
