@@ -32,7 +32,7 @@ public class DemoEndSceneMenu : MonoBehaviour {
 	public void Show() { foreach (var item in items) item.UpdateView(); }
 	public void HandleInput(int playerID, UIInputActions action) {
 		if (action == UIInputActions.Submit) items[selected].OnMenuItemSubmit.Dispatch();
-		if (action is UIInputActions.Up or UIInputActions.Down) selected = Math.Clamp(selected + (int)action * 2 - 1, 0, items.Length - 1);
+		if (action is UIInputActions.Up or UIInputActions.Down) selected = Math.Clamp(selected + (action == UIInputActions.Down ? 1 : -1), 0, items.Length - 1);
 	}
 	public void TearDown() => items[0].OnMenuItemSubmit.RemoveListener(GoToTitle);
 	void GoToTitle() {
@@ -56,9 +56,9 @@ namespace Gardaro.UI {
 }
 
 namespace Gardaro.UI.Controller {
-	public class MessagePanelViewController : Gardaro.UI.BasePanelViewController, IPointerClickHandler {
+	public class MessagePanelViewController : BasePanelViewController, IPointerClickHandler {
 		public void SetData(string[] messages) => GetComponent<TMP_Text>().text = string.Join("\n", messages);
 		public void ProcessInput(int playerID, UIInputActions action) { if (action == UIInputActions.Submit) Hide(); }
-		public void OnPointerClick(PointerEventData eventData) { if (eventData.button == 0) Hide(); }
+		public void OnPointerClick(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) Hide(); }
 	}
 }
