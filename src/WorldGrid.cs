@@ -10,22 +10,22 @@ public interface IWorldGridCellElement { WorldGridCell cell { get; set; } Vector
 public record WorldGridCell { public int column, row; public bool isActive; }
 
 public class WorldGrid {
-	WorldGridSettings s;
+	WorldGridSettings settings;
 	WorldGridCell[,] cells;
 	List<IWorldGridCellElement> elements = new();
-	HashSet<IWorldGridCellElement> told = new();
+	HashSet<IWorldGridCellElement> activeElements = new();
 
 	public WorldGrid(WorldGridSettings settings) {
-		cells = new WorldGridCell[(s = settings).columns, s.rows];
-		for (int c = 0; c < s.columns; c++) for (int r = 0; r < s.rows; r++) cells[c, r] = new() { column = c, row = r };
+		cells = new WorldGridCell[(this.settings = settings).columns, settings.rows];
+		for (int c = 0; c < settings.columns; c++) for (int r = 0; r < settings.rows; r++) cells[c, r] = new() { column = c, row = r };
 	}
 
-	Vector3 Corner(float c, float r) => s.center + s.offset + new Vector3((c - s.columns / 2f) * s.cellWidth, (r - s.rows / 2f) * s.cellHeight);
+	Vector3 Corner(float c, float r) => settings.center + settings.offset + new Vector3((c - settings.columns / 2f) * settings.cellWidth, (r - settings.rows / 2f) * settings.cellHeight);
 
 	WorldGridCell CellAt(Vector3 p) {
 		p -= Corner(0, 0);
-		int c = Mathf.FloorToInt(p.x / s.cellWidth), r = Mathf.FloorToInt(p.y / s.cellHeight);
-		return c >= 0 && r >= 0 && c < s.columns && r < s.rows ? cells[c, r] : null;
+		int c = Mathf.FloorToInt(p.x / settings.cellWidth), r = Mathf.FloorToInt(p.y / settings.cellHeight);
+		return c >= 0 && r >= 0 && c < settings.columns && r < settings.rows ? cells[c, r] : null;
 	}
 
 	public void AddElement(IWorldGridCellElement e) { elements.Add(e); UpdateElementPosition(e); }
@@ -39,12 +39,12 @@ public class WorldGrid {
 	public void UpdateElementPosition(IWorldGridCellElement e) { e.cell = CellAt(e.GetPosition()); Tell(e); }
 
 	void Tell(IWorldGridCellElement e) {
-		if (e.cell?.isActive == true) { if (told.Add(e)) e.OnGridCellBecameActive(); }
-		else if (told.Remove(e)) e.OnGridCellBecameInactive();
+		if (e.cell?.isActive == true) { if (activeElements.Add(e)) e.OnGridCellBecameActive(); }
+		else if (activeElements.Remove(e)) e.OnGridCellBecameInactive();
 	}
 
 	public void DrawDebugGrid() {
-		for (int c = 0; c <= s.columns; c++) Debug.DrawLine(Corner(c, 0), Corner(c, s.rows));
-		for (int r = 0; r <= s.rows; r++) Debug.DrawLine(Corner(0, r), Corner(s.columns, r));
+		for (int c = 0; c <= settings.columns; c++) Debug.DrawLine(Corner(c, 0), Corner(c, settings.rows));
+		for (int r = 0; r <= settings.rows; r++) Debug.DrawLine(Corner(0, r), Corner(settings.columns, r));
 	}
 }
