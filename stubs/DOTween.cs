@@ -8,7 +8,7 @@ using UnityEngine.UI;
 namespace DG.Tweening {
 	public delegate void TweenCallback();
 	public delegate float EaseFunction(float time, float duration, float overshootOrAmplitude, float period);
-	public enum Ease { Unset, Linear, OutSine, OutQuad }
+	public enum Ease { OutSine, OutQuad }
 
 	public class Tween {
 		internal object target;
@@ -85,7 +85,6 @@ namespace DG.Tweening {
 		}
 
 		internal static EaseFunction EaseOf(Ease ease) => ease switch {
-			Ease.Linear => (t, d, o, p) => t / d,
 			Ease.OutSine => (t, d, o, p) => MathF.Sin(t / d * MathF.PI / 2),
 			_ => (t, d, o, p) => -(t /= d) * (t - 2),
 		};

@@ -25,7 +25,6 @@ namespace HutongGames.PlayMaker {
 		public FsmState ActiveState => activeState;
 		public FsmState PreviousActiveState => previousActiveState;
 		public bool RestartOnEnable { get; set; }
-		public bool Started { get; private set; }
 		public event Action<FsmState> StateChanged;
 
 		public void Setup(string start, params string[] transitions) {
@@ -39,8 +38,8 @@ namespace HutongGames.PlayMaker {
 
 		FsmState State(string name) => states.TryGetValue(name, out var s) ? s : states[name] = new FsmState(name);
 
-		public void Start() { Started = true; SetState(startState); }
-		public void Stop() { Started = false; activeState = null; }
+		public void Start() => SetState(startState);
+		public void Stop() => activeState = null;
 
 		public void Event(string eventName) {
 			var from = activeState ?? previousActiveState;

@@ -199,14 +199,11 @@ namespace UnityEngine.SceneManagement {
 	public enum LoadSceneMode { Single, Additive }
 
 	public static class SceneManager {
-		static Scene active;
 		public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
-		public static Scene GetActiveScene() => active;
 		public static void LoadScene(string name) => Engine.pendingScene = name;
 		internal static void RaiseLoaded(string name) {
-			active = new Scene { name = name };
 			Debug.Log($"scene {name} loaded");
-			sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+			sceneLoaded?.Invoke(new Scene { name = name }, LoadSceneMode.Single);
 		}
 	}
 }

@@ -52,7 +52,6 @@ namespace UnityEngine {
 		public static void Log(object message) => Console.WriteLine(message ?? "Null");
 		public static void Log(object message, Object context) => Log(message);
 		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-		public static void LogWarning(object message) => Log(message);
 		public static void LogWarningFormat(string format, params object[] args) => LogFormat(format, args);
 		public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
 	}
@@ -60,7 +59,6 @@ namespace UnityEngine {
 	public class Camera : Behaviour {
 		public float fieldOfView = 60;
 		public float aspect => (float)Screen.width / Screen.height;
-		public static Camera main => FindObjectOfType<Camera>();
 	}
 
 	public class Canvas : Behaviour { }

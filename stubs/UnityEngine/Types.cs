@@ -40,7 +40,6 @@ namespace UnityEngine {
 		public static float Max(float a, float b) => Math.Max(a, b);
 		public static float Min(float a, float b) => Math.Min(a, b);
 		public static int Abs(int i) => Math.Abs(i);
-		public static float Clamp01(float f) => Math.Clamp(f, 0, 1);
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
 	}
 }
